@@ -58,6 +58,7 @@ namespace MvcApplication2.Controllers
             return View();
         }
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult signin(string e, string p)
         {
             string adm1 = "admin@a.c";
