@@ -3,7 +3,7 @@ cd "$(dirname "$0")"
 db=src/App_Data/Database1.db j=/tmp/mvc.jar
 [ -f $db ] && mv $db $db.bak
 setsid ./run.sh > /tmp/mvc.log 2>&1 &
-trap "kill -- -$!; rm -f $db $j; [ -f $db.bak ] && mv $db.bak $db" EXIT
+trap "kill -- -$!; rm -f $db $j /tmp/mvc.gif; [ -f $db.bak ] && mv $db.bak $db" EXIT
 for i in {1..300}; do curl -sf -o /dev/null localhost:8080/ && break; sleep 1; done
 P=0 F=0
 t() { if [[ $2 == $3 ]]; then ((P++)); else ((F++)); echo "FAIL $1: $2"; fi; }
@@ -12,5 +12,16 @@ t signup "$(c signup -d 'fname=Ann&lname=B&e=a@b.c&p=pw')" '*/register'
 t wrong "$(c signin -d 'e=a@b.c&p=x')" '*/login'
 t admin "$(c signin --data-urlencode e=admin@a.c --data-urlencode 'p=<admin-password>')" '*/admin'
 t signin "$(c signin -d 'e=a@b.c&p=pw')" '*/Index2'
+t home "$(c Index2)" '*Welcome Ann*'
+echo GIF89a > /tmp/mvc.gif
+t postit "$(c postit -F title=Bike -F name=Ann -F stprice=100 -F nprice=150 -F duration=3 -F cat=Sport -F img=@/tmp/mvc.gif)" '*/Index2'
+t title "$(c 'searchresult?s=ik')" '*View1?title=Bike*'
+t category "$(c 'searchresult2?s=Sport')" '*View1?title=Bike*'
+t View1 "$(curl -s localhost:8080$(c 'View1?title=Bike' | grep -o '/Uploads/[^"]*'))" GIF89a
+t bid "$(c bidnow -d 'title=Bike&p=90'; c 'View1?title=Bike')" '*/Index2*Price 90 by a@b.c*'
+t logout "$(c logout; c bidnow -d 'title=Bike&p=80')" '*/login'
+t allads "$(c allads)" '*Bike Ann 90 a@b.c*'
+t allusers "$(c allusers)" '*Ann B a@b.c*'
+t del "$(c 'del?Email=a@b.c'; c signin -d 'e=a@b.c&p=pw')" '*/allusers*/login'
 echo "$P passed, $F failed"
 [ $F = 0 ]
