@@ -1,6 +1,6 @@
 #!/bin/bash
 cd "$(dirname "$0")"
-dotnet restore src && dotnet build src || exit 1
+dotnet build src || exit 1
 db=src/App_Data/Database1.db
 [ -f $db ] || sqlite3 $db < src/App_Data/Database1.sql
 mkdir -p src/Uploads
