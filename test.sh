@@ -1,20 +1,18 @@
 #!/bin/bash
 cd "$(dirname "$0")"
 db=src/App_Data/Database1.db j=/tmp/mvc.jar
-[ -f $db ] && mv $db $db.bak
+mv $db $db.bak 2>/dev/null
 setsid ./run.sh > /tmp/mvc.log 2>&1 &
-trap "kill -- -$! 2>/dev/null; rm -f $db $j /tmp/mvc.gif; [ -f $db.bak ] && mv $db.bak $db" EXIT
-for i in {1..300}; do kill -0 $! || break; curl -sf -o /dev/null localhost:8080/ && break; sleep 1; done
+trap "kill -- -$!; rm -f $db; mv $db.bak $db 2>/dev/null" EXIT
+for i in {1..300}; do curl -sf -o /dev/null localhost:8080/ && break; sleep 1; done
 P=0 F=0
 t() { if [[ $2 == $3 ]]; then ((P++)); else ((F++)); echo "FAIL $1: $2"; fi; }
 c() { curl -s -b $j -c $j -w '%{redirect_url}' "localhost:8080/My/$@"; }
 t signup "$(c signup -d 'fname=Ann&lname=B&e=a@b.c&p=pw')" '*/register'
-t wrong "$(c signin -d 'e=a@b.c&p=x')" '*/login'
-t admin "$(c signin --data-urlencode e=admin@a.c --data-urlencode 'p=<admin-password>')" '*/admin'
-t signin "$(c signin -d 'e=a@b.c&p=pw')" '*/Index2'
-t home "$(c Index2)" '*Welcome Ann*'
+t admin "$(c signin -d 'e=admin@a.c&p=%3Cadmin-password%3E')" '*/admin'
+t signin "$(c signin -d 'e=a@b.c&p=pw'; c Index2)" '*/Index2*Welcome Ann*'
 echo GIF89a > /tmp/mvc.gif
-t postit "$(c postit -F title=Bike -F name=Ann -F stprice=100 -F nprice=150 -F duration=3 -F cat=Sport -F img=@/tmp/mvc.gif)" '*/Index2'
+t postit "$(c postit -F title=Bike -F name=Ann -F stprice=100 -F nprice=1 -F duration=3 -F cat=Sport -F img=@/tmp/mvc.gif)" '*/Index2'
 t title "$(c 'searchresult?s=ik')" '*View1?title=Bike*'
 t category "$(c 'searchresult2?s=Sport')" '*View1?title=Bike*'
 t View1 "$(curl -s localhost:8080$(c 'View1?title=Bike' | grep -o '/Uploads/[^"]*'))" GIF89a

@@ -10,7 +10,7 @@ namespace MvcApplication2
         {
             WebApiConfig.Register(GlobalConfiguration.Configuration);
             FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);
-            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "My", action = "Index", id = UrlParameter.Optional });
+            RouteTable.Routes.MapRoute("Default", "{controller}/{action}");
         }
     }
 }
