@@ -148,7 +148,7 @@ namespace MvcApplication2.Controllers
                 var user = obj.Users.First(a => a.fname.Equals(name));
 
                 var ad = obj.Ads.First(x => x.title.Equals(title));
-                if ((p < ad.stprice) && (ad.stprice != null))
+                if ((p > ad.stprice) && (ad.stprice != null))
                 {
                     ad.bidder = user.Email;
                     ad.stprice = p;
