@@ -9,7 +9,7 @@ P=0 F=0
 t() { if [[ $2 == $3 ]]; then ((P++)); else ((F++)); echo "FAIL $1: $2"; fi; }
 c() { curl -s -b $j -c $j -w '%{redirect_url}' "localhost:8080/My/$@"; }
 t signup "$(c signup -d 'fname=Ann&lname=B&e=a@b.c&p=pw')" '*/register'
-t admin "$(c signin -d 'e=admin@a.c&p=%3Cadmin-password%3E')" '*/admin'
+t admin "$(c allusers; c signin -d 'e=admin@a.c&p=%3Cadmin-password%3E')" '*/login*/admin'
 t signin "$(c signin -d 'e=a@b.c&p=pw'; c Index2)" '*/Index2*Welcome Ann*'
 echo GIF89a > /tmp/mvc.gif
 t postit "$(c postit -F title=Bike -F name=Ann -F stprice=10 -F nprice=1 -F duration=3 -F cat=Sport -F img=@/tmp/mvc.gif)" '*/Index2'

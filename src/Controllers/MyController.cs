@@ -65,6 +65,7 @@ namespace MvcApplication2.Controllers
             string adm2 = "<admin-password>";
             if (e.Equals(adm1) && p.Equals(adm2))
             {
+                Session["Admin"] = e;
                 return RedirectToAction("admin");
             }
             try
@@ -131,6 +132,7 @@ namespace MvcApplication2.Controllers
         }
         public ActionResult adm()
         {
+            Session["Admin"] = null;
             return RedirectToAction("Index");
         }
         [HttpPost]
@@ -166,12 +168,14 @@ namespace MvcApplication2.Controllers
         }
         public ActionResult del(String Email)
         {
+            if (Session["Admin"] == null) return RedirectToAction("login");
             var a = obj.Users.First(x => x.Email.Equals(Email));
             obj.Users.Remove(a);
             obj.SaveChanges();
             return RedirectToAction("allusers");
         }
         public ActionResult allusers() {
+            if (Session["Admin"] == null) return RedirectToAction("login");
             return View(obj.Users.ToList());
         }
 
