@@ -12,7 +12,8 @@ t signup "$(c signup -d 'fname=Ann&lname=B&e=a@b.c&p=pw')" '*/register'
 t admin "$(c allusers; c signin -d 'e=admin@a.c&p=%3Cadmin-password%3E')" '*/login*/admin'
 t signin "$(c signin -d 'e=a@b.c&p=pw'; c Index2)" '*/Index2*Welcome Ann*'
 echo GIF89a > /tmp/mvc.gif
-t postit "$(c postit -F title=Bike -F name=Ann -F stprice=10 -F nprice=1 -F duration=3 -F cat=Sport -F img=@/tmp/mvc.gif)" '*/Index2'
+f="-F title=Bike -F name=Ann -F stprice=10 -F nprice=1 -F duration=3 -F cat=Sport -F img=@/tmp/mvc.gif"
+t postit "$(c postit $f\;filename=a.txt; c postit $f)" '*/PostAd*/Index2'
 t title "$(c 'searchresult?s=ik')" '*View1?title=Bike*'
 t category "$(c 'searchresult2?s=Sport')" '*View1?title=Bike*'
 t View1 "$(curl -s localhost:8080$(c 'View1?title=Bike' | grep -o '/Uploads/[^"]*'))" GIF89a

@@ -63,7 +63,7 @@ namespace MvcApplication2.Controllers
         {
             string adm1 = "admin@a.c";
             string adm2 = "<admin-password>";
-            if (e.Equals(adm1) && p.Equals(adm2))
+            if (adm1.Equals(e) && adm2.Equals(p))
             {
                 Session["Admin"] = e;
                 return RedirectToAction("admin");
@@ -96,7 +96,8 @@ namespace MvcApplication2.Controllers
 
             HttpPostedFileBase image = Request.Files[0];
             string extension = Path.GetExtension(image.FileName);
-            string number = DateTime.Now.ToString("yyyymmddMMss") + (DateTime.Now.Millisecond) + extension;
+            if (!new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(extension.ToLower())) return RedirectToAction("PostAd");
+            string number = DateTime.Now.ToString("yyyyMMddHHmmss") + (DateTime.Now.Millisecond) + extension;
             image.SaveAs(Server.MapPath("~/Uploads/" + number));
 
             libry.imgname = number;
