@@ -82,17 +82,17 @@ namespace MvcApplication2.Controllers
         [HttpPost]
         public ActionResult postit(String title, String email, String name, int stprice, int nprice, int duration, String loc, String cat, String desc)
         {
-            Ad libry = new Ad();
-            libry.title = title;
-            libry.email = email;
-            libry.name = name;
-            libry.stprice = stprice;
-            libry.nowprice = nprice;
-            libry.duration = DateTime.Now.AddDays(duration).ToString();
-            libry.location = loc;
-            libry.category = cat;
-            libry.description = desc;
-            libry.time = DateTime.Now.ToString();
+            Ad ad = new Ad();
+            ad.title = title;
+            ad.email = email;
+            ad.name = name;
+            ad.stprice = stprice;
+            ad.nowprice = nprice;
+            ad.duration = DateTime.Now.AddDays(duration).ToString();
+            ad.location = loc;
+            ad.category = cat;
+            ad.description = desc;
+            ad.time = DateTime.Now.ToString();
 
             HttpPostedFileBase image = Request.Files[0];
             string extension = Path.GetExtension(image.FileName);
@@ -100,9 +100,9 @@ namespace MvcApplication2.Controllers
             string number = DateTime.Now.ToString("yyyyMMddHHmmss") + (DateTime.Now.Millisecond) + extension;
             image.SaveAs(Server.MapPath("~/Uploads/" + number));
 
-            libry.imgname = number;
+            ad.imgname = number;
                              
-            obj.Ads.Add(libry);
+            obj.Ads.Add(ad);
             obj.SaveChanges();
 
             return RedirectToAction("Index2");
