@@ -97,10 +97,10 @@ namespace MvcApplication2.Controllers
             HttpPostedFileBase image = Request.Files[0];
             string extension = Path.GetExtension(image.FileName);
             if (!new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(extension.ToLower())) return RedirectToAction("PostAd");
-            string number = DateTime.Now.ToString("yyyyMMddHHmmss") + (DateTime.Now.Millisecond) + extension;
-            image.SaveAs(Server.MapPath("~/Uploads/" + number));
+            string imgname = DateTime.Now.ToString("yyyyMMddHHmmss") + (DateTime.Now.Millisecond) + extension;
+            image.SaveAs(Server.MapPath("~/Uploads/" + imgname));
 
-            ad.imgname = number;
+            ad.imgname = imgname;
                              
             obj.Ads.Add(ad);
             obj.SaveChanges();
