@@ -21,9 +21,8 @@ namespace MvcApplication2.Controllers
 
         public ActionResult Index2()
         {
-            var getit = Session["Name"];
             ViewBag.n = Session["Name"];
-            return View(getit);
+            return View(Session["Name"]);
         }
 
         public ActionResult PostAd()
